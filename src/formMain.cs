@@ -712,7 +712,7 @@ namespace DigestCalc
             {
                 string name = dataGridView.Rows[rowIndex].Cells[0].Value.ToString();
                 string value = dataGridView.Rows[rowIndex].Cells[1].Value.ToString();
-                string clipboardText = Clipboard.GetDataObject().GetData(DataFormats.Text)?.ToString();
+                string clipboardText = Clipboard.GetDataObject()?.GetData(DataFormats.Text)?.ToString();
                 string msg = string.Empty;
                 MessageBoxIcon icon = MessageBoxIcon.None;
                 if (!string.IsNullOrWhiteSpace(clipboardText))
