@@ -129,8 +129,7 @@ namespace DigestCalc.Tests
         [Fact]
         public void TypedFileGivesFileInfoAndDigests()
         {
-            byte[] data = Encoding.ASCII.GetBytes("hello\n");
-            string file = MakeFile("a.txt", data);
+            string file = MakeFile("a.txt", Encoding.ASCII.GetBytes("hello\n"));
             Dictionary<string, string> block = Block(Calculate(Open(), file), file);
             Assert.Equal(new[] { "File", "Size", "Date Modified", "MD5", "SHA1" }, block.Keys);
             Assert.Equal("6 bytes (6 bytes)", block["Size"]);
@@ -252,14 +251,15 @@ namespace DigestCalc.Tests
             formMain f = Open();
             string file = MakeFile("a.txt", Encoding.ASCII.GetBytes("abc"));
             OpenFileDialog dialog = Get<OpenFileDialog>(f, "openFileDialog");
+            Func<string, object> part = name => typeof(FileDialog).GetField(name, Private).GetValue(dialog);
             WhileModal(Get<Button>(f, "buttonOpenFile").PerformClick, () =>
             {
-                if (!((Form)typeof(FileDialog).GetField("form", Private).GetValue(dialog)).Visible)
+                if (!((Form)part("form")).Visible)
                 {
                     return false;
                 }
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                ((ComboBox)part("fileNameComboBox")).Text = file;
+                ((Button)part("openSaveButton")).PerformClick();
                 return true;
             });
             PumpUntil(() => Blocks(f) == 1);
