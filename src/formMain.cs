@@ -612,7 +612,11 @@ namespace DigestCalc
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled && e.Result != null)
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, mLangResMgr.GetString("msg_runtimeerror"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (!e.Cancelled && e.Result != null)
             {
                 // The results are inserted at index 0 in reverse order, with a blank separator row
                 // after them. The newest file therefore appears at the top in the same order as

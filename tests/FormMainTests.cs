@@ -121,6 +121,15 @@ namespace DigestCalc.Tests
             }
         }
 
+        /// <summary>The text of the open message box, which is then closed; null while there is none.</summary>
+        private static string TakeMessage()
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "MessageBoxForm");
+            string text = (string)box?.GetType().GetField("msgbox_text", Private).GetValue(box);
+            box?.Close();
+            return text;
+        }
+
         private static string Hex(HashAlgorithm h, byte[] data)
         {
             return BitConverter.ToString(h.ComputeHash(data)).Replace("-", string.Empty);
@@ -226,13 +235,7 @@ namespace DigestCalc.Tests
             Func<string> click = () =>
             {
                 string text = null;
-                WhileModal(compare.PerformClick, () =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "MessageBoxForm");
-                    text = (string)box?.GetType().GetField("msgbox_text", Private).GetValue(box);
-                    box?.Close();
-                    return box != null;
-                });
+                WhileModal(compare.PerformClick, () => (text = TakeMessage()) != null);
                 return text;
             };
             Clipboard.Clear();
@@ -354,6 +357,18 @@ namespace DigestCalc.Tests
             Assert.Equal(Hex(MD5.Create(), data), Block(rows, big)["MD5"]);
             Assert.Equal("E3B0C44298FC1C149AFBF4C8996FB92427AE41E4649B934CA495991B7852B855", Block(rows, empty)["SHA-256"]);
             Assert.Equal("D41D8CD98F00B204E9800998ECF8427E", Block(rows, empty)["MD5"]);
+
+            // A file deleted while it is read gives an error message and no block.
+            string gone = MakeFile("gone.bin", new byte[64 << 20]);
+            formMain g = Open();
+            Get<TextBox>(g, "textBoxFile").Text = gone;
+            Get<Button>(g, "buttonCalculate").PerformClick();
+            PumpUntil(() => Get<ToolStripProgressBar>(g, "progressBar").Value > 0);
+            File.Delete(gone);
+            string text = null;
+            WhileModal(() => PumpUntil(() => text != null), () => (text = TakeMessage()) != null);
+            Assert.Contains(gone, text);
+            Assert.Empty(Rows(g));
         }
 
         [Fact]
