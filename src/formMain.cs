@@ -750,7 +750,9 @@ namespace DigestCalc
 
         private void toolStripMenuItemCopy_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(dataGridView.CurrentCell.Value.ToString());
+            // A blank separator row has nothing to copy, and SetText refuses an empty string.
+            if (!string.IsNullOrEmpty(dataGridView.CurrentCell.Value.ToString()))
+                Clipboard.SetText(dataGridView.CurrentCell.Value.ToString());
         }
 
         private void toolStripMenuItemCopyAll_Click(object sender, EventArgs e)

@@ -205,6 +205,9 @@ namespace DigestCalc.Tests
             grid.CurrentCell = grid.Rows[rows.FindIndex(r => r[0] == "MD5")].Cells[1];
             Get<ToolStripMenuItem>(f, "toolStripMenuItemCopy").PerformClick();
             Assert.Equal(Block(rows, b)["MD5"], Clipboard.GetText());
+            // The blank separator row has nothing to copy.
+            grid.CurrentCell = grid.Rows[rows.FindIndex(r => r[0] == string.Empty)].Cells[1];
+            Get<ToolStripMenuItem>(f, "toolStripMenuItemCopy").PerformClick();
 
             Get<ToolStripMenuItem>(f, "toolStripMenuItemCopyAll").PerformClick();
             string nl = Environment.NewLine;
