@@ -314,7 +314,7 @@ namespace DigestCalc
             long bytesDone = 0;
             try
             {
-                Stream fs = File.OpenRead(j.File);
+                using Stream fs = File.OpenRead(j.File);
                 // Files are read in 4 MiB chunks, so memory use stays fixed whatever the file
                 // size. A 10 MiB file is read as 4 + 4 + 2 MiB.
                 byte[] buf = new byte[4 << 20];
