@@ -896,7 +896,9 @@ namespace DigestCalc
                 Job j = this[file];
                 if (j != null)
                 {
-                    j.BytesDone = bytesDone;
+                    // A file that grew after it was queued is counted at its queued size, so the
+                    // percentage stays within 100.
+                    j.BytesDone = Math.Min(bytesDone, j.BytesTotal);
                 }
             }
 
