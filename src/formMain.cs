@@ -378,7 +378,6 @@ namespace DigestCalc
                         break;
                     }
                 }
-                fs.Close();
             }
             catch (Exception ex)
             {
